@@ -61,7 +61,7 @@ public abstract class MainGame: MonoBehaviour {
 		
 		foreach(GameObject G in scene)
 		{
-			if(G.GetComponent<AnimalsBehaviour>() != null)
+			if(G.GetComponent<AnimalsBehaviour>() != null || G.GetComponent<AnimalBehaviourScript>() != null)
 			{
 				G.SetActive(false);
 			}

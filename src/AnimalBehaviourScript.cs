@@ -58,10 +58,10 @@ public class AnimalBehaviourScript : MonoBehaviour {
 					gameObject.SetActive(false);
 				}
 		
-				// Crossing either side at 3.35 mirrors x, so an animal at 3.4 reappears at -3.4
-				// instead of being lost.
+				// Crossing either side at 3.35 mirrors x onto the other side, so an animal at 3.4
+				// reappears at -3.35 instead of being lost or flipping back on the next frame.
 				if (transform.position.x < -3.35f || transform.position.x > 3.35f) {
-			transform.position = new Vector3(transform.position.x * -1,transform.position.y,transform.position.z);
+			transform.position = new Vector3(Mathf.Clamp(transform.position.x * -1, -3.35f, 3.35f),transform.position.y,transform.position.z);
 		}
 		}
 }

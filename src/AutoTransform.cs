@@ -13,7 +13,7 @@ public class AutoTransform : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		_textureScale = new Vector3(Screen.currentResolution.width*100,Screen.currentResolution.height*100);
+		_textureScale = new Vector3(Screen.currentResolution.width,Screen.currentResolution.height);
 		float baseWidth = 578f;
 		float baseHeight = 1024f;
 
@@ -21,7 +21,8 @@ public class AutoTransform : MonoBehaviour {
 		rx = Screen.width / baseWidth;
 		ry = Screen.height / baseHeight;
 
-		_textureScale = new Vector3(_textureScale.x*rx, _textureScale.y*ry);
+		// In base pixels: the GUI matrix scales them back up to the whole screen.
+		_textureScale = new Vector3(_textureScale.x/rx, _textureScale.y/ry);
 	}
 	
 	// Update is called once per frame

@@ -61,9 +61,9 @@ public class GameControler : MonoBehaviour
 	/// </summary>
 	public static void DecrementHeart()
 	{
-		var s = FindObjectsOfType(typeof (GUITexture)) as GUITexture[];
+		var guiTextures = FindObjectsOfType(typeof (GUITexture)) as GUITexture[];
 		// Only the first GUITexture tagged Hearts is updated.
-		var target = s.FirstOrDefault(x => x.tag == "Hearts");
+		var target = guiTextures.FirstOrDefault(x => x.tag == "Hearts");
 		 
         if(target != null && MainGame.Life == 3){
 			target.texture = TextureHeart3;

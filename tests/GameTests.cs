@@ -5,12 +5,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Plays the scene "Running" as Running builds it, with the player's commands, one test a job of
-/// design.md and then the rules the jobs rest on. One class, so the game's statics are never shared.
+/// Plays the scene "Running" as Running builds it, with the player's commands: what the game does,
+/// then the rules it rests on. One class, so the game's statics are never shared.
 /// </summary>
-public class JobTests {
+public class GameTests {
 
-	public JobTests () {
+	public GameTests () {
 		File.Delete("PlayerPrefs.txt");
 		Time.timeScale = 1;
 		MainGame.Points = 0;
